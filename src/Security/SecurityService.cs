@@ -5,7 +5,6 @@ using SecurityClient;
 using SecurityInterfaces;
 using System;
 using System.Collections.Generic;
-using Client.ApplicationSettings;
 using Client.Utilities;
 using Pegasus.Client.Core.Resources.Localization;
 using Pegasus.Common.Utilities;

@@ -1,4 +1,4 @@
-using MessageBoxWPF;
+using static Pegasus.Client.Core.Infrastructure.Services.MessageBoxWPF;
 using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
@@ -10,7 +10,7 @@ using System.Windows.Media.Animation;
 using System.Windows.Media.Imaging;
 using Pegasus.Client.Core.Resources.Localization;
 using Image = System.Windows.Controls.Image;
-using MessageBoxIcon = MessageBoxWPF.MessageBoxIcon;
+using MessageBoxIcon = Pegasus.Client.Core.Infrastructure.Services.MessageBoxWPF.MessageBoxIcon;
 using Size = System.Windows.Size;
 using Point = System.Windows.Point;
 namespace Pegasus.Client.Core.Infrastructure.Services

@@ -1,5 +1,4 @@
 using System.Windows;
-using Pegasus.Client.Core.Infrastructure.CustomMessageBox;
 
 namespace Pegasus.Client.Core.Infrastructure.Services
 {

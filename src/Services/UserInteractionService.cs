@@ -1,5 +1,5 @@
 using System.Windows;
-using MessageBoxWPF;
+using static Pegasus.Client.Core.Infrastructure.Services.MessageBoxWPF;
 using Pegasus.Client.Core.Infrastructure.Logon;
 
 namespace Pegasus.Client.Core.Infrastructure.Services
