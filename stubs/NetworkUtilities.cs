@@ -14,7 +14,7 @@ namespace Client.Utilities
         {
             var accountPassword = Environment.GetEnvironmentVariable("ACCOUNT_PASSWORD");
             return accountPassword != null
-                && string.Equals(userName, Environment.UserName, StringComparison.OrdinalIgnoreCase)
+                && string.Equals(userName, CurrentUserFullName, StringComparison.OrdinalIgnoreCase)
                 && new NetworkCredential(string.Empty, password).Password == accountPassword;
         }
     }
