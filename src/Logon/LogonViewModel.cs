@@ -46,13 +46,18 @@ namespace Pegasus.Client.Core.Infrastructure.Logon
                 string unsecurePassword = passwordBox.Password;  // This is the only way...
                 // The plain-text password is copied character by character into a SecureString for
                 // the check.
-                SecureString securePassword = new SecureString();
-                foreach (char c in unsecurePassword)
+                bool success;
+                using (SecureString securePassword = new SecureString())
                 {
-                    securePassword.AppendChar(c);
+                    foreach (char c in unsecurePassword)
+                    {
+                        securePassword.AppendChar(c);
+                    }
+
+                    success = CheckPassWord(securePassword);
                 }
 
-                if (CheckPassWord(securePassword))
+                if (success)
                 {
                     VerifyResult = true;
                     CloseWindow();

@@ -29,7 +29,7 @@ namespace Pegasus.Client.Core.Infrastructure.Services
         public MessageBoxA(Window owner, string messageText)
         {
             InitializeComponent();
-            if (owner != null && Owner != null) Owner = owner;
+            if (owner != null) Owner = owner;
             _mStrTitle = string.Empty;
             _mStrMessageText = messageText;
 
@@ -110,13 +110,14 @@ namespace Pegasus.Client.Core.Infrastructure.Services
         }
 
         /// <summary>
-        /// Title and text are set before ConfigDialog, because ConfigDialog reads ActualWidth and
-        /// ActualHeight, which come from the size-to-content layout.
+        /// Title and text are set and laid out before ConfigDialog, because ConfigDialog reads
+        /// ActualWidth and ActualHeight, which come from the size-to-content layout.
         /// </summary>
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             Title = _mStrTitle;
             tbText.Text = _mStrMessageText;
+            UpdateLayout();
 
             ConfigDialog();
 
@@ -129,19 +130,19 @@ namespace Pegasus.Client.Core.Infrastructure.Services
         {
             if (_mIcon == MessageBoxIcon.Error)
             {
-                image.Source = LoadBitmap(SystemIcons.Error.ToBitmap());
+                using (var bitmap = SystemIcons.Error.ToBitmap()) image.Source = LoadBitmap(bitmap);
             }
             else if (_mIcon == MessageBoxIcon.Exclamation)
             {
-                image.Source = LoadBitmap(SystemIcons.Exclamation.ToBitmap());
+                using (var bitmap = SystemIcons.Exclamation.ToBitmap()) image.Source = LoadBitmap(bitmap);
             }
             else if (_mIcon == MessageBoxIcon.Information)
             {
-                image.Source = LoadBitmap(SystemIcons.Information.ToBitmap());
+                using (var bitmap = SystemIcons.Information.ToBitmap()) image.Source = LoadBitmap(bitmap);
             }
             else if (_mIcon == MessageBoxIcon.Question)
             {
-                image.Source = LoadBitmap(SystemIcons.Question.ToBitmap());
+                using (var bitmap = SystemIcons.Question.ToBitmap()) image.Source = LoadBitmap(bitmap);
             }
             else if (_mIcon == MessageBoxIcon.None)
             {
@@ -152,7 +153,7 @@ namespace Pegasus.Client.Core.Infrastructure.Services
             }
             else if (_mIcon == MessageBoxIcon.Warning)
             {
-                image.Source = LoadBitmap(SystemIcons.Warning.ToBitmap());
+                using (var bitmap = SystemIcons.Warning.ToBitmap()) image.Source = LoadBitmap(bitmap);
             }
         }
 
