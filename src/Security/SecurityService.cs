@@ -16,7 +16,7 @@ namespace Pegasus.Client.Core.Infrastructure.Security
         private readonly ISecurityClient _securityNamedPipeClient;
         private readonly IUserInteractionService _userInteractionService;
         private const string ApplicationName = "NanoDrop One";
-        private readonly Dictionary<string,bool> _assessPermitCache;
+        private readonly Dictionary<string,bool> _accessPermitCache;
         protected ILogger Logger;
         private string _currentUsername;
 
@@ -29,7 +29,7 @@ namespace Pegasus.Client.Core.Infrastructure.Security
         {
             _securityNamedPipeClient = securityNamedPipeClient ?? throw new ArgumentNullException("securityNamedPipeClient");
             _userInteractionService = userInteractionService ?? throw new ArgumentNullException("userInteractionService");
-            _assessPermitCache = new Dictionary<string, bool>();
+            _accessPermitCache = new Dictionary<string, bool>();
 
             Logger = CommonLogger.GetCurrent("SecurityService");
         }
