@@ -29,19 +29,9 @@ namespace Pegasus.Client.Core.Infrastructure.Security
         {
             // Without a security server, only these three policies are granted and every other
             // policy is denied.
-            bool policyValue;
-            if (
-                policyName == "options AllowMethodCreate"
+            return policyName == "options AllowMethodCreate"
                 || policyName == "options AllowMethodDelete"
-                || policyName == "options AllowDataDelete")
-            {
-                policyValue = true;
-            }
-            else
-            {
-                policyValue = false;
-            }
-            return policyValue;
+                || policyName == "options AllowDataDelete";
         }
 
         public string GetStringPolicyValue(string policyName)

@@ -117,8 +117,7 @@ namespace Pegasus.Client.Core.Infrastructure.Services
 
             if (button == MessageBoxButton.OK)
             {
-                mbr = MessageBoxResultWPF.OK;
-                return mbr;
+                return MessageBoxResultWPF.OK;
             }
 
             if (button == MessageBoxButton.OKCancel)
@@ -151,11 +150,11 @@ namespace Pegasus.Client.Core.Infrastructure.Services
                     mbr = MessageBoxResultWPF.Cancel;
                 else
                 {
-                    if (result.GetValueOrDefault() == true)
+                    if (result == true)
                     {
                         mbr = MessageBoxResultWPF.Yes;
                     }
-                    else if (result.GetValueOrDefault() == false)
+                    else if (result == false)
                     {
                         mbr = MessageBoxResultWPF.No;
                     }
