@@ -1,5 +1,3 @@
-using Pegasus.Client.Core.Infrastructure;
-using Pegasus.Client.Core.Infrastructure.Util;
 using Prism.Events;
 
 namespace Pegasus.Client.Core.Infrastructure.Events

@@ -1,6 +1,5 @@
 using System;
 using System.Windows;
-using NanoDropOne.Clients.Core.Interfaces;
 
 namespace Pegasus.Client.Core.Infrastructure.Services
 {
