@@ -130,19 +130,19 @@ namespace Pegasus.Client.Core.Infrastructure.Services
         {
             if (_mIcon == MessageBoxIcon.Error)
             {
-                using (var bitmap = SystemIcons.Error.ToBitmap()) image.Source = LoadBitmap(bitmap);
+                image.Source = LoadIcon(SystemIcons.Error);
             }
             else if (_mIcon == MessageBoxIcon.Exclamation)
             {
-                using (var bitmap = SystemIcons.Exclamation.ToBitmap()) image.Source = LoadBitmap(bitmap);
+                image.Source = LoadIcon(SystemIcons.Exclamation);
             }
             else if (_mIcon == MessageBoxIcon.Information)
             {
-                using (var bitmap = SystemIcons.Information.ToBitmap()) image.Source = LoadBitmap(bitmap);
+                image.Source = LoadIcon(SystemIcons.Information);
             }
             else if (_mIcon == MessageBoxIcon.Question)
             {
-                using (var bitmap = SystemIcons.Question.ToBitmap()) image.Source = LoadBitmap(bitmap);
+                image.Source = LoadIcon(SystemIcons.Question);
             }
             else if (_mIcon == MessageBoxIcon.None)
             {
@@ -153,7 +153,7 @@ namespace Pegasus.Client.Core.Infrastructure.Services
             }
             else if (_mIcon == MessageBoxIcon.Warning)
             {
-                using (var bitmap = SystemIcons.Warning.ToBitmap()) image.Source = LoadBitmap(bitmap);
+                image.Source = LoadIcon(SystemIcons.Warning);
             }
         }
 
@@ -330,6 +330,18 @@ namespace Pegasus.Client.Core.Infrastructure.Services
                 {
                     DialogResult = true;
                 }
+            }
+        }
+
+        /// <summary>
+        /// Converts an icon through a temporary bitmap, which is disposed once LoadBitmap has
+        /// copied it.
+        /// </summary>
+        private static BitmapSource LoadIcon(Icon icon)
+        {
+            using (var bitmap = icon.ToBitmap())
+            {
+                return LoadBitmap(bitmap);
             }
         }
 
